@@ -54,7 +54,7 @@ public static class Player
             Load(level);
     }
 
-    static List<MonoBehaviour> Scripts () => GameObject.all.Where(g => g.activeSelf).SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList();
+    static List<MonoBehaviour> Scripts () => GameObject.Active<MonoBehaviour>();
 
     // Scene 0 is the menu, 1 the level select, and 2 to 6 one stand-in level: a ray from eventPoint
     // through three dollars at different distances and then a wall.

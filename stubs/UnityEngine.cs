@@ -99,6 +99,9 @@ namespace UnityEngine
 
         public static GameObject Find (string name) => all.FirstOrDefault(g => g.activeSelf && g.name == name);
 
+        // The components of type T on the active objects; inactive objects get no calls and are not hit.
+        public static List<T> Active<T> () => all.Where(g => g.activeSelf).SelectMany(g => g.components.OfType<T>()).ToList();
+
         public void SendMessage (string methodName)
         {
             bool received = false;
@@ -176,7 +179,7 @@ namespace UnityEngine
         {
             hit = default;
             float nearest = float.MaxValue;
-            foreach (var box in GameObject.all.Where(g => g.activeSelf).SelectMany(g => g.components.OfType<BoxCollider>()))
+            foreach (var box in GameObject.Active<BoxCollider>())
             {
                 float enter = float.MinValue, exit = float.MaxValue;
                 for (int i = 0; i < 3; i++)
