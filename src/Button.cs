@@ -75,7 +75,7 @@ public class Button : MonoBehaviour
 
         }// End of GUI Button
 
-        if(GUI.Button(new Rect((Screen.width*0.65f),(Screen.height*0.57f),(Screen.width*0.17f),(Screen.height*0.35f)), "",skins.customStyles[6])){
+        if(GUI.Button(new Rect((Screen.width*0.8f),(Screen.height*0.57f),(Screen.width*0.17f),(Screen.height*0.35f)), "",skins.customStyles[6])){
 
             audio.PlayOneShot(btnpress);
             Application.LoadLevel(0);

@@ -90,7 +90,7 @@ public class Menu : MonoBehaviour
 
     public void  Update ()
     {
-        if(Input.GetKeyDown(KeyCode.Escape))
+        if(Input.GetKeyDown(KeyCode.Escape)&&istexQuit)
         {
             Application.Quit();
         }
@@ -119,7 +119,7 @@ public class Menu : MonoBehaviour
 
             if(!isQuit)
             {
-                if(Input.GetKeyDown (KeyCode.Escape)&&!istexHelpBG)
+                if(Input.GetKeyDown (KeyCode.Escape)&&!istexHelpBG&&Event.current.type==EventType.Repaint)
                 {
                     showHelp=false;
                     istexQuit = !istexQuit;

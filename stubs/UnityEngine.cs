@@ -37,6 +37,15 @@ namespace UnityEngine
 
     public enum KeyCode { None, Escape }
 
+    // The player calls OnGUI once a frame, as its repaint pass.
+    public enum EventType { Repaint }
+
+    public class Event
+    {
+        public static readonly Event current = new Event();
+        public EventType type;
+    }
+
     public enum AndroidActivityIndicatorStyle { Large }
 
     public class Object

@@ -78,9 +78,10 @@ public class GameTests
     }
 
     [Fact]
-    public void BackKeyOnTheMenuQuits ()
+    public void BackKeyOnTheMenuAsksAndThenQuits ()
     {
         Player.Load(0);
+        Assert.DoesNotContain("[quit]", Run("key Escape"));
         Assert.StartsWith("[quit]", Run("key Escape"));
         Assert.True(Application.quit);
         Application.quit = false;
@@ -89,7 +90,7 @@ public class GameTests
     [Fact]
     public void LevelSelectButtonsLoadTheirScenesWithSoundAndIndicator ()
     {
-        var buttons = new[] { (150, 150, 2), (250, 300, 3), (350, 150, 4), (500, 300, 5), (600, 150, 6), (600, 300, 0) };
+        var buttons = new[] { (150, 150, 2), (250, 300, 3), (350, 150, 4), (500, 300, 5), (600, 150, 6), (700, 300, 0) };
         foreach (var (x, y, scene) in buttons)
         {
             Player.Load(1);
