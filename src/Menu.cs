@@ -108,7 +108,6 @@ public class Menu : MonoBehaviour
 
     public void  OnGUI ()
     {
-        bool i =true;
         GUI.skin = guiSkin;
         
         if(showMain)
@@ -153,7 +152,7 @@ public class Menu : MonoBehaviour
         // main group is hidden.
         if(GUI.Button(helpButton.rect, texHelp, guiSkin.customStyles[19]))
             help2 = true;
-        if (help2 == i)
+        if (help2)
         {
             GUI.DrawTexture(new Rect(Screen.width*0.05f,Screen.height*0.05f,Screen.width*0.9f,Screen.height*0.9f),helpscreen);
             // A transparent button covering the whole screen, so any tap closes help by reloading
